@@ -19,7 +19,7 @@ public class AccelerometerInput : MonoBehaviour {
 		
 
 	
-	void Strat () {
+	void Start () {
 		isdown = false;
 		isright = false;
 		isup = false;

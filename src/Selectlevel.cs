@@ -49,7 +49,7 @@ public class Selectlevel : MonoBehaviour {
 						ButtonSelector(hit.collider.name,false);
 						AdController.initAdWithSectionId( "YOUR_AD_SECTION_ID", AdController.TYPE_DISPLAY );
 						AdController.loadAd();
-						Application.LoadLevel("ManuScene");
+						Application.LoadLevel("Menu");
 				}
 			}
 				
