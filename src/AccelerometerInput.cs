@@ -24,6 +24,7 @@ public class AccelerometerInput : MonoBehaviour {
 		isright = false;
 		isup = false;
 		isleft = false;
+		RaycastingScript.ispause = false;
 	}
 	
 	

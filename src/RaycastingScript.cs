@@ -8,7 +8,7 @@ public class RaycastingScript : MonoBehaviour {
 	public GameObject pauseb;
 	/// <summary>
 	/// Static, so the piece and the timer read it. It also survives scene loads, which is why every
-	/// navigating button resets it.
+	/// navigating button, and the piece's Start, resets it.
 	/// </summary>
 	public static bool ispause;
 	

@@ -70,6 +70,12 @@ public class GameTests {
 	public void PieceMovesByTwiceTheTilt() {
 		Stage(1);
 		Assert.Contains("Piece active at (6.00, -6.00, 0.00)", Run("tilt 0.1 -0.1", "wait 0.5", "show Piece"));
+		// Escape restarts the stage when the piece's Update runs before the pause script's.
+		GameObject piece = GameObject.Find("Piece");
+		Engine.objects.Remove(piece);
+		Engine.objects.Insert(0, piece);
+		Assert.Contains("loaded Stage1", Run("escape"));
+		Assert.Contains("Piece active at (6.00, -6.00, 0.00)", Run("wait 0.5", "show Piece"));
 	}
 
 	// Each wall passes only motion away from it; in a corner, each blocked axis stops alone.
