@@ -90,7 +90,7 @@ public static class Program {
 		if (level == 0) {
 			GameObject camera = new GameObject("Camera");
 			camera.AddComponent<MenuScript>();
-			camera.AddComponent<CharboostAdCall>();
+			camera.AddComponent<ChartboostAdCall>();
 			Button("Play");
 			Button("More");
 			Button("Rate");

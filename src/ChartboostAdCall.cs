@@ -1,7 +1,7 @@
 using UnityEngine;
 using ChartboostSDK;
 
-public class CharboostAdCall : MonoBehaviour {
+public class ChartboostAdCall : MonoBehaviour {
 
 
 
