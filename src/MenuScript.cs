@@ -54,12 +54,12 @@ public class MenuScript : MonoBehaviour {
 	/// <summary>
 	/// The name must match a GameObject that has a SpriteRenderer, or the lookup throws.
 	/// </summary>
-	void ButtonSelector(string go , bool a )
+	void ButtonSelector(string buttonName , bool pressed )
 	{
 		
-		SpriteRenderer select = GameObject.Find(go).GetComponent<SpriteRenderer>();
+		SpriteRenderer select = GameObject.Find(buttonName).GetComponent<SpriteRenderer>();
 		
-		if(a == true)
+		if(pressed == true)
 		{
 			select.color = Color.gray;
 		}

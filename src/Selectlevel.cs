@@ -65,12 +65,12 @@ public class Selectlevel : MonoBehaviour {
 		
 	}
 	
-	void ButtonSelector(string go , bool a )
+	void ButtonSelector(string buttonName , bool pressed )
 	{
 		
-		SpriteRenderer select = GameObject.Find(go).GetComponent<SpriteRenderer>();
+		SpriteRenderer select = GameObject.Find(buttonName).GetComponent<SpriteRenderer>();
 		
-		if(a == true)
+		if(pressed == true)
 		{
 			select.color = Color.gray;
 		}
